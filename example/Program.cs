@@ -31,7 +31,7 @@ public static class Program {
     }
 
     // a map: a disco ball (arguments: numberOfHits Flag1 Flag2 Flag3), the sample entities and a player
-    public static void Start(params string[] args) {
+    public static int Start(params string[] args) {
         args = args.Concat(new[] { "3", "disco1", "disco2", "disco3" }.Skip(args.Length)).ToArray();
         Level = new Level();
         Ball = Place("DiscoHelper/DiscoBall", new EntityData { Position = new(100, 100), Values = {
@@ -39,6 +39,7 @@ public static class Program {
         foreach (var name in new[] { "Actor", "Solid", "Trigger" })
             Place("DiscoHelper/Sample" + name, new EntityData { Position = new(200, 100), Width = 16, Height = 8 });
         Level.Add(Player = new Player(Vector2.Zero));
+        return int.Parse(args[0]);
     }
 
     // some frames, then one with the player just left of the ball
@@ -52,9 +53,9 @@ public static class Program {
     public static void Main(string[] args) {
         var dll = File.ReadLines("everest.yaml").First(l => l.Contains("DLL:")).Split(':')[1].Trim();
         var module = Load(Assembly.LoadFrom(Path.GetFullPath(dll)), ".");
-        Start(args);
+        int numberOfHits = Start(args);
         var sprite = Ball.Components.OfType<Sprite>().Single();
-        for (int touch = 1; touch <= Math.Max(int.Parse(args.FirstOrDefault() ?? "3"), 0) + 2; touch++) {
+        for (int touch = 1; touch <= Math.Max(numberOfHits, 0) + 2; touch++) {
             Touch();
             Console.WriteLine($"touch {touch}: animation {sprite.CurrentAnimationID}, sound {Audio.Played.Last()}, " +
                 $"launch {Vector2.Normalize(Player.Speed)}, shake {Level.ShakeDirection}, flags [{string.Join(", ", Level.Session.Flags)}]");
