@@ -93,13 +93,13 @@ public class DiscoBall : Entity
                     // and 5 set none.
                     switch (counter) {
                         case 1:
-                            ((this.Scene as Level).Session).SetFlag(Flag1);
+                            SceneAs<Level>().Session.SetFlag(Flag1);
                             break;
                         case 2:
-                            ((this.Scene as Level).Session).SetFlag(Flag2);
+                            SceneAs<Level>().Session.SetFlag(Flag2);
                             break;
                         case 3:
-                            ((this.Scene as Level).Session).SetFlag(Flag3);
+                            SceneAs<Level>().Session.SetFlag(Flag3);
                             break;
                         default:
                             break;
